@@ -107,7 +107,7 @@ public class AIHandler : MonoBehaviour
 				{
 					this.scorePopUpGeneration();
 				}
-				else if (this._player.transform.position.z - this.mtMytransform.position.z > 9f && !this._IsOnceScore && PlayerPrefs.GetInt("CurrentSelectedMission") == 7)
+				else if (this._player.transform.position.z - this.mtMytransform.position.z > 9f && !this._IsOnceScore && (PlayerPrefs.GetInt("CurrentSelectedMission") == 6 || PlayerPrefs.GetInt("CurrentSelectedMission") == 7))
 				{
 					this.CrosscarWithOutCoin();
 				}
@@ -116,7 +116,7 @@ public class AIHandler : MonoBehaviour
 			{
 				this.scorePopUpGeneration();
 			}
-			else if (this._player.transform.position.z - this.mtMytransform.position.z > 8f && !this._IsOnceScore && PlayerPrefs.GetInt("CurrentSelectedMission") == 7)
+			else if (this._player.transform.position.z - this.mtMytransform.position.z > 8f && !this._IsOnceScore && (PlayerPrefs.GetInt("CurrentSelectedMission") == 6 || PlayerPrefs.GetInt("CurrentSelectedMission") == 7))
 			{
 				this.CrosscarWithOutCoin();
 			}
@@ -323,8 +323,8 @@ public class AIHandler : MonoBehaviour
 					print(string.Empty + ScoreHandler._instance.truckcoincollect);
 				}
 			}
-			// Collecting a coin in mission 7 resets the run of cars passed without coins.
-			if (GamePlayHandler.instance.CrossVehicleWithOutCoin <= 10 && PlayerPrefs.GetInt("CurrentSelectedMission") == 7)
+			// Collecting a coin in missions 7 and 8 resets the run of cars passed without coins.
+			if (GamePlayHandler.instance.CrossVehicleWithOutCoin <= 10 && (PlayerPrefs.GetInt("CurrentSelectedMission") == 6 || PlayerPrefs.GetInt("CurrentSelectedMission") == 7))
 			{
 				GamePlayHandler.instance.CrossVehicleWithOutCoin = 0;
 				GamePlayHandler.instance._bCrossVehicleWithOutCoin = true;
@@ -355,7 +355,7 @@ public class AIHandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ignored once a coin has been taken in mission 7; 10 misses in a row save the mission as
+	/// Ignored once a coin has been taken in missions 7 and 8; 10 misses in a row save the mission as
 	/// done.
 	/// </summary>
 	private void CrosscarWithOutCoin()

@@ -159,15 +159,15 @@ public class GamePlayHandler : MonoBehaviour
 		{
 			GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
 		}
-		MissionCheckStatus();
-		CameraShakeManagerVar._bShaking = false;
-		CrossVehicleWithOutCoin = 0;
-		_bCrossVehicleWithOutCoin = false;
-		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") == 3)
 		{
 			TotleCrassInGame =	TotleCrassInGame + 1;
 		}
+		
+		MissionCheckStatus();
+		CameraShakeManagerVar._bShaking = false;
+		CrossVehicleWithOutCoin = 0;
+		_bCrossVehicleWithOutCoin = false;
 		
 		if(TutorialManager.instance.CheckTutorial == 0)
 		{
@@ -253,6 +253,7 @@ public class GamePlayHandler : MonoBehaviour
 	public void ResurrectCondition()
 	{
 		ScoreHandlervar.ResurrectPowerUsedCount++;
+		ScoreHandlervar.ResurrectPowerUsedCountInSingalRide++;
 		if(GameObject.Find("DiedPlayer(Clone)") != null)
 			GameObject.Destroy(GameObject.Find("DiedPlayer(Clone)"));
 		
@@ -326,13 +327,13 @@ public class GamePlayHandler : MonoBehaviour
 			if(ScoreHandlervar.RideTotleCoin >=10)
 			{
 				
-				PlayerPrefs.SetInt("MissionTask2",1);
+				PlayerPrefs.SetInt("MissionTask3",1);
 				print ("Mission1Task1Complete");
 			}	
 			if(ScoreHandlervar.VehicalPassCount >= 30)
 			{
 				
-				PlayerPrefs.SetInt("MissionTask3",1);
+				PlayerPrefs.SetInt("MissionTask2",1);
 				print ("Mission1Task1Complete");
 			}
 			break;
@@ -559,7 +560,6 @@ public class GamePlayHandler : MonoBehaviour
 		case 9:
 			TotleDistenceTravelled = 	   PlayerPrefs.GetInt("TotleDistenceTravelled")+Mathf.CeilToInt(ScoreHandlervar.mfDistenceTravelled);
 			PlayerPrefs.SetInt("TotleDistenceTravelled",TotleDistenceTravelled);
-			ScoreHandlervar.ResurrectPowerUsedCountInSingalRide++;
 			
 			if(ScoreHandlervar.ResurrectPowerUsedCountInSingalRide >= 2)
 			{
@@ -591,6 +591,8 @@ public class GamePlayHandler : MonoBehaviour
 			
 			
 		case 10:
+			TotleMagnetCoinCollection = 	   PlayerPrefs.GetInt("TotleMagnetCoinCollection") + ScoreHandlervar.TotleCoins;
+			PlayerPrefs.SetInt("TotleMagnetCoinCollection",TotleMagnetCoinCollection);
 			
 			int  j = Mathf.CeilToInt(ScoreHandlervar._playerScore);
 			if(j >= 100000)
@@ -699,7 +701,7 @@ public class GamePlayHandler : MonoBehaviour
 			{
 				Instantiate(MissionCompleteScreenManager);
 				
-				PlayerPrefs.SetInt("TotleMagnetCoinCollection",TotleDistenceTravelled);
+				PlayerPrefs.SetInt("TotleMagnetCoinCollection",0);
 			}
 			break;
 			

@@ -57,6 +57,8 @@ public class PauseScreenGUIItemsManager : GUIItemsManager
 			if(item.name == "Menu")
 			{
 				GamePlayHandler.instance.BG.SetActive(true);
+				if(GameObject.Find("GameplaySubscreenManager(Clone)") != null)
+					GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
 				if(PlayerPrefs.GetInt("TutorialChecKey") == 0)
 				{
 					if(GameObject.Find("GameplayTutorialManager(Clone)") != null)

@@ -199,6 +199,7 @@ public class PlayerController : MonoBehaviour {
 		GameObject.Find ("Back wheel").GetComponent<tyreRotation> ().enabled = true;
 		GameObject.Find ("Front wheel").GetComponent<tyreRotation> ().enabled = true;
 		_fPlayerForwardSpeed=60;
+		Time.timeScale = 1f;
 		runningPowerTimer = 0f;
 		runningPowerup = PowerUp.None;
 		IsHeadStart = false;
@@ -463,8 +464,7 @@ public class PlayerController : MonoBehaviour {
 	{
 		SoundManager.instance.GameOverSoundRun(1);
 		SetObjectsAfterPlayerDie ();
-		// Slows the whole game for the crash; InIt and ResetPlayerPosition do not restore time
-		// scale.
+		// Slows the whole game for the crash; InIt and ResetPlayerPosition restore time scale.
 		Time.timeScale = 0.75f;
 		PlayerShadow.transform.gameObject.SetActive (false);
 		transform.GetChild (0).gameObject.SetActive (false);
@@ -579,6 +579,7 @@ public class PlayerController : MonoBehaviour {
 		// Keeps the pre-death speed so Update can ramp back up to it after the restart at 60.
 		ResurrectSroringSpeed =_fPlayerForwardSpeed;
 		_fPlayerForwardSpeed=60;
+		Time.timeScale = 1f;
 		GameStartTime=0;
 		PoliceChessEffect.guiTexture.color = new Color (128, 128, 128,0);
 		runningPowerTimer = 0f;

@@ -50,8 +50,8 @@ public class ResurrectScreenGUIItemManager : GUIItemsManager
 				else
 				{
 					// When the player cannot pay, the increment is undone so the price stays the
-					// same; at the cap of 7 nothing is undone.
-					if(ScoreHandler.ResurrectCount < 7)
+					// same; at the cap price nothing was added, so nothing is undone.
+					if(CurrentResurrectCoin < 64000)
 						ScoreHandler.ResurrectCount--;
 					Destroy(GameObject.Find("Xp_Camera(Clone)"));
 					_screenManager.LoadScreen("OutOffCoinScreen");

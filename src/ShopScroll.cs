@@ -301,6 +301,7 @@ public class ShopScroll : ScrollAndPaging
                         GameObject.Find("HitGirlChangingTexture").GetComponent<GUITexture>().texture = ActivatedPlayerTexture;
                         GameObject.Find("RacerChangingTexture").GetComponent<GUITexture>().texture = DeActivatedPlayerTexture;
                         PlayerPrefs.SetInt("CurrentCharacter", 1);
+                        PlayerPrefs.SetInt("UnlockGirl", 1);
                         PlayerControllerVar.CharacterSelection();
                     }
                     else

@@ -1,0 +1,6 @@
+public enum eEXTERNAL_Build_Type
+{
+	Free,
+	Premium,
+	Custom
+}

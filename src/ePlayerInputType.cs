@@ -1,0 +1,7 @@
+public enum ePlayerInputType
+{
+	Jump,
+	Slide,
+	JumpLeft,
+	JumpRight
+}

@@ -1,0 +1,5 @@
+public enum eSensorType
+{
+	Left,
+	Right
+}
