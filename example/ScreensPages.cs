@@ -336,7 +336,7 @@ public static partial class Screens
 		MainScreenGUIItemsManager main = NewScreen<MainScreenGUIItemsManager>("MainMenuScreen", 1);
 		main.GarageSubscreenmanager = Prefab("GarageSubScreenManager");
 		main.DailyBonusSubScreenManager = Prefab("DailyBonusSubScreenManager");
-		Text("Title", 300, 440, "HIGHWAY BULLY", 30);
+		Text("Title", 300, 440, "MAIN MENU", 30);
 		// the items slide in from the right as the menu enters
 		GUIShiftHandler shift = mRoot.AddComponent<GUIShiftHandler>();
 		shift._tempInApp = true;

@@ -21,6 +21,6 @@ public class changefontSize : MonoBehaviour {
 		// Scales a size designed for a 480-pixel-high screen. For example, 20 on a screen 960
 		// pixels high becomes 40.
 		float cal = (value *100)/480f;
-		return (int)(Screen.height * cal/100f);
+		return Mathf.RoundToInt(Screen.height * cal/100f);
 	} 
 }
