@@ -88,13 +88,18 @@ public class Session
 	void Tap(string name)
 	{
 		GUIItem item = FindItem(name);
-		if(item == null)
+		Rect button;
+		Vector3 p;
+		if(item != null)
+			p = item.guiTexture.GetScreenRect().center;
+		else if(Host.GuiButtons.TryGetValue(name, out button))
+			p = new Vector3(button.center.x, Screen.height - button.center.y, 0f);	// a GUI.Button (y from the top)
+		else
 		{
 			mOut.WriteLine("no item " + name);
 			Frames(1);
 			return;
 		}
-		Vector3 p = item.guiTexture.GetScreenRect().center;
 		Host.Touch(true, p);
 		Frames(1);
 		Host.Touch(false, p);
@@ -267,6 +272,9 @@ public class Session
 			mOut.WriteLine("[" + go.name.Replace("(Clone)", "") + "] " + gm.meState + (gm._screenManager != null ? " (leaving)" : ""));
 			Items(go);
 		}
+
+		if(Host.GuiButtons.Count > 0)
+			mOut.WriteLine("buttons: " + string.Join(", ", Host.GuiButtons.Keys));
 
 		// every visible text
 		foreach(GameObject go in scene)

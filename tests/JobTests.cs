@@ -401,10 +401,7 @@ public class JobTests
 		int font = GameObject.Find("Speed").guiText.fontSize;
 		p.Run("open CoinCollectEffect", "wait 1.2");
 		Assert.False(Play.Has("CoinCollectEffect(Clone)"));
-		Host.Touch(true, new Vector3(50, 430, 0));
-		p.Run("wait 0.02");
-		Host.Touch(false, new Vector3(50, 430, 0));
-		p.Run("wait 0.02");
+		p.Run("tap Restart");
 		Assert.True(Play.Has("LoadingScreen"));
 		p.NoFaults();
 		// changefontSize: a size of 20 designed for 480 pixels high, on a 480-pixel screen

@@ -1,3 +1,4 @@
+// Stand-in for the phone platform (the host app behind ExternalInterfaceHandler): not rebuilt, see below.
 using System;
 using UnityEngine;
 

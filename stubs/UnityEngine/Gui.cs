@@ -1,4 +1,6 @@
 // Stand-in for the Unity 4 engine: GUI elements, textures, GUI.Button, the on-screen keyboard and Screen. No drawing.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public static class Screen
@@ -47,8 +49,11 @@ namespace UnityEngine
 	public static class GUI
 	{
 		// true on the frame a touch is released inside the rect (GUI rects measure y from the top)
+		internal static readonly Dictionary<string, Rect> sButtons = new Dictionary<string, Rect>();
+
 		public static bool Button(Rect position, string text)
 		{
+			sButtons[text] = position;
 			Vector3 m = Input.mousePosition;
 			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(m.x, Screen.height - m.y));
 		}

@@ -46,6 +46,8 @@ namespace UnityEngine
 		public static Vector3 Acceleration { get { return Input.sAcceleration; } set { Input.sAcceleration = value; } }
 
 		public static string PrefsPath { get { return PlayerPrefs.Path; } set { PlayerPrefs.Path = value; } }
+		// the GUI.Button labels drawn last frame, with their rects (y from the top)
+		public static IDictionary<string, Rect> GuiButtons { get { return GUI.sButtons; } }
 		// every PlayerPrefs key with its value (int, float or string), in the order first set
 		public static IEnumerable<KeyValuePair<string, object>> Prefs { get { return PlayerPrefs.All; } }
 
@@ -183,6 +185,7 @@ namespace UnityEngine
 				RunInvokes();
 				RunTicks();
 				RunPhase(i => i.LateUpdate);
+				GUI.sButtons.Clear();
 				RunPhase(i => i.OnGUI);
 				EndOfFrame();
 			}
