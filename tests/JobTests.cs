@@ -169,6 +169,7 @@ public class JobTests
 		Assert.Equal("GamePlaySubscreen", Play.Screen("GameplaySubscreenManager(Clone)"));
 		p.Run("tap Pause", "wait 0.3", "tap Menu", "wait 0.5");
 		Assert.Equal("MainMenuScreen", Play.Screen());
+		Assert.False(Play.Has("GameplaySubscreenManager(Clone)"));
 		Assert.Equal(0f, Z);
 		Assert.True(GamePlayHandler.instance.BG.activeSelf);
 		p.NoFaults();

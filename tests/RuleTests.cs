@@ -119,6 +119,35 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Missions_CrashesRevivesAndCoinsCountForTheirTasks()
+	{
+		// mission 4: the tenth crash completes "crash 10 times"
+		var p = Play.Menu("TutorialChecKey", 1, "CurrentSelectedMission", 3);
+		GamePlayHandler.instance.TotleCrassInGame = 9;
+		p.Run("tap Drive", "wait 3.5");
+		Assert.Equal("ResurrectScreen", Play.Screen());
+		Assert.Equal(1, Play.Int("MissionTask2"));
+		// mission 9: "resurrect twice" counts revives, not crashes; a revive ends the crash's slow motion
+		p = Play.Menu("TutorialChecKey", 1, "CurrentSelectedMission", 8, "C1", 5000);
+		p.Run("tap Drive", "wait 3.5", "tap Yes", "wait 0.1");
+		Assert.Equal(1f, Time.timeScale);
+		p.Run("wait 1");
+		Assert.Equal("ResurrectScreen", Play.Screen());
+		Assert.Equal(0, Play.Int("ResurrectTwice"));
+		p.Run("tap Yes", "wait 1");
+		Assert.Equal("ResurrectScreen", Play.Screen());
+		Assert.Equal(1, Play.Int("ResurrectTwice"));
+		// mission 10: the ride's coins add up to "collect 10,000 coins"
+		PlayerPrefs.SetInt("CurrentSelectedMission", 9);
+		PlayerPrefs.SetInt("TotleMagnetCoinCollection", 9990);
+		ScoreHandler._instance.TotleCoins = 10;
+		Assert.Equal(0, Play.Int("MissionTask2"));
+		GamePlayHandler.instance.MissionCheckStatus();
+		Assert.Equal(1, Play.Int("MissionTask2"));
+		p.NoFaults();
+	}
+
+	[Fact]
 	public void MissionReward_LastMissionCapsTheMultiplierAndNothingFollows()
 	{
 		var p = Play.Menu("C1", 0, "CurrentSelectedMission", 9, "MissionTask1", 1, "MissionTask2", 1, "MissionTask3", 1);
@@ -206,6 +235,26 @@ public class RuleTests
 		Assert.Equal(1, Play.Int("DoubbleUpgradeState"));
 		Assert.Equal(10, Play.Int(" DoubbleScore"));
 		Assert.Equal("GarageScreen", Play.Screen());
+		p.NoFaults();
+	}
+
+	[Fact]
+	public void Girl_NeedsMoreThan80000ThenStaysUnlockedForTheChoice()
+	{
+		var p = Play.Menu("C1", 80000);
+		p.Run("tap Garage", "wait 0.5", "tap HitGirl25000", "wait 0.5");
+		Assert.Equal(80000, Play.Int("C1"));
+		Assert.Equal("ShopPageOutOffCoinScreen", Play.Screen());
+		PlayerPrefs.SetInt("C1", 80001);
+		p.Run("tap No", "wait 0.5", "tap HitGirl25000");
+		Assert.Equal(1, Play.Int("C1"));
+		Assert.Equal(1, Play.Int("CurrentCharacter"));
+		p.Run("tap RacerActiveButton", "tap HitGirl25000");
+		Assert.Equal(1, Play.Int("C1"));
+		Assert.Equal(1, Play.Int("CurrentCharacter"));
+		p.Run("tap RacerActiveButton");
+		Assert.Equal(0, Play.Int("CurrentCharacter"));
+		Assert.True(Play.Bike.ActivateBoyRacer.activeSelf);
 		p.NoFaults();
 	}
 
