@@ -265,7 +265,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_Shop_PurchasesGoToTheStoreWhichAnswersUnpaid()
+	public void J14_Shop_PurchasesGoToTheStoreWhichAnswersUnpaidAndTheMenuBackKeyQuits()
 	{
 		var p = Play.Menu("C1", 300);
 		p.Run("tap CoinShop", "wait 0.5");
@@ -277,6 +277,8 @@ public class JobTests
 		Assert.Equal(300, Play.Int("C1"));
 		Assert.Equal(0, Play.Int("IsAdsRemoved"));
 		Assert.NotNull(GameObject.Find("Remove_Ads").GetComponent<GUIItemButton>());
+		Assert.Contains("[platform] ApplicationQuit", p.Run("key escape"));
+		Assert.True(Host.QuitRequested);
 		p.NoFaults();
 	}
 
