@@ -95,21 +95,22 @@ public class RuleTests
 	{
 		var p = Play.Menu();
 		ScoreHandler s = ScoreHandler._instance;
+		Func<string> Tasks = () => Play.Int("MissionTask1") + " " + Play.Int("MissionTask2") + " " + Play.Int("MissionTask3");
 		s.mfPlayerDistenceTravelled = 499; s.VehicalPassCount = 29; s.RideTotleCoin = 9;
 		GamePlayHandler.instance.MissionCheckStatus();
-		Assert.Equal("0 0 0", Play.Int("MissionTask1") + " " + Play.Int("MissionTask2") + " " + Play.Int("MissionTask3"));
+		Assert.Equal("0 0 0", Tasks());
 		s.mfPlayerDistenceTravelled = 500;
 		GamePlayHandler.instance.MissionCheckStatus();
-		Assert.Equal("1 0 0", Play.Int("MissionTask1") + " " + Play.Int("MissionTask2") + " " + Play.Int("MissionTask3"));
+		Assert.Equal("1 0 0", Tasks());
 		GamePlayHandler.instance.MissionCompletionCheckStatus();
 		p.Run("wait 0.1");
 		Assert.False(Play.Has("MissionCompleteScreenManager(Clone)"));
 		s.VehicalPassCount = 30;
 		GamePlayHandler.instance.MissionCheckStatus();
-		Assert.Equal("1 1 0", Play.Int("MissionTask1") + " " + Play.Int("MissionTask2") + " " + Play.Int("MissionTask3"));
+		Assert.Equal("1 1 0", Tasks());
 		s.RideTotleCoin = 10;
 		GamePlayHandler.instance.MissionCheckStatus();
-		Assert.Equal("1 1 1", Play.Int("MissionTask1") + " " + Play.Int("MissionTask2") + " " + Play.Int("MissionTask3"));
+		Assert.Equal("1 1 1", Tasks());
 		GamePlayHandler.instance.MissionCompletionCheckStatus();
 		p.Run("wait 0.1");
 		Assert.Equal("MissionCompleteScreen", Play.Screen("MissionCompleteScreenManager(Clone)"));
