@@ -48,42 +48,31 @@ public static partial class Screens
 		SceneObjects(screens);
 	}
 
-	/// Fields of the world's scripts that point at GUI objects, where the world left them empty;
-	/// then the HUD group is hidden until a ride starts.
+	/// Fields of the world's scripts that point at GUI objects; then the HUD group is hidden until
+	/// a ride starts.
 	public static void Wire()
 	{
 		GamePlayHandler gph = Find<GamePlayHandler>();
-		if(gph != null)
-		{
-			if(gph.BG == null) gph.BG = mBG;
-			if(gph.progressbar == null) gph.progressbar = mProgressBar;
-			if(gph.ScreenManagervar == null) gph.ScreenManagervar = mGUIHandler.GetComponent<ScreenManager>();
-			if(gph.GameplaySubScreen == null) gph.GameplaySubScreen = Prefab("GameplaySubscreenManager");
-			if(gph.MissionCompleteScreenManager == null) gph.MissionCompleteScreenManager = Prefab("MissionCompleteScreenManager");
-			if(gph.ScorePopUp == null) gph.ScorePopUp = Prefab("ScorePopUp");
-			if(gph.PurchaseStatus == null || gph.PurchaseStatus.Length < 5) gph.PurchaseStatus = Texs("PurchaseStatus", 5);
-		}
-		TutorialManager tm = Find<TutorialManager>();
-		if(tm != null && tm.TutorialScreen == null)
-			tm.TutorialScreen = Prefab("GameplayTutorialManager");
+		gph.BG = mBG;
+		gph.progressbar = mProgressBar;
+		gph.ScreenManagervar = mGUIHandler.GetComponent<ScreenManager>();
+		gph.GameplaySubScreen = Prefab("GameplaySubscreenManager");
+		gph.MissionCompleteScreenManager = Prefab("MissionCompleteScreenManager");
+		gph.ScorePopUp = Prefab("ScorePopUp");
+		gph.PurchaseStatus = Texs("PurchaseStatus", 5);
+		Find<TutorialManager>().TutorialScreen = Prefab("GameplayTutorialManager");
 		PlayerController pc = Find<PlayerController>();
-		if(pc != null)
-		{
-			if(pc.SpeedUpPopUp == null) pc.SpeedUpPopUp = Prefab("SpeedUpPopUp");
-			if(pc.BustedPopUp == null) pc.BustedPopUp = Prefab("BustedPopUp");
-			if(pc.EvadePersuitPopUp == null) pc.EvadePersuitPopUp = Prefab("EvadePersuitPopUp");
-			if(pc.powerUpTimer == null) pc.powerUpTimer = Prefab("PowerPopUp");
-			if(pc.PoliceChessEffect == null) pc.PoliceChessEffect = mPolice;
-		}
+		pc.SpeedUpPopUp = Prefab("SpeedUpPopUp");
+		pc.BustedPopUp = Prefab("BustedPopUp");
+		pc.EvadePersuitPopUp = Prefab("EvadePersuitPopUp");
+		pc.powerUpTimer = Prefab("PowerPopUp");
+		pc.PoliceChessEffect = mPolice;
 		BoostController bc = Find<BoostController>();
-		if(bc != null)
-		{
-			if(bc._progressbar == null) bc._progressbar = mBoostBar.transform;
-			if(bc.BoostTexture == null) bc.BoostTexture = mBoostButton.guiTexture;
-			if(bc.BoostPressTexture == null) bc.BoostPressTexture = Tex("BoostPressed");
-			if(bc._fProgressBarmaxscale == 0f) bc._fProgressBarmaxscale = mBoostBar.transform.localScale.x;
-			if(bc._fTutorialProgressBarmaxscale == 0f) bc._fTutorialProgressBarmaxscale = mBoostBar.transform.localScale.x;
-		}
+		bc._progressbar = mBoostBar.transform;
+		bc.BoostTexture = mBoostButton.guiTexture;
+		bc.BoostPressTexture = Tex("BoostPressed");
+		bc._fProgressBarmaxscale = mBoostBar.transform.localScale.x;
+		bc._fTutorialProgressBarmaxscale = mBoostBar.transform.localScale.x;
 		mProgressBar.SetActive(false);
 	}
 
