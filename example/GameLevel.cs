@@ -248,7 +248,7 @@ public static class GameLevel
 		Collider[] stars = new Collider[4];
 		for(int i = 0; i < stars.Length; i++)
 		{
-			GameObject star = Obj("Star" + (i + 1), go, new Vector3(i - 1.5f, 0, 0), "StarEffect");
+			GameObject star = Obj("Star" + (i + 1), go, new Vector3((i - 1.5f) * 0.02f, 0, 0), "StarEffect");	// within the explosion's radius
 			stars[i] = Box(star, new Vector3(0.3f, 0.3f, 0.3f), true);
 			Body(star, false);
 			Shown(star);
@@ -346,7 +346,7 @@ public static class GameLevel
 
 	static GameObject Group(string name)
 	{
-		GameObject g = Obj(name, null, Vector3.zero);
+		GameObject g = Obj(name, null, Vector3.zero, "Enemy");	// a revive removes the oldest live group, the one beside the rider
 		g.AddComponent<AIParentDestroy>();
 		return g;
 	}

@@ -17,6 +17,7 @@ public static class LaneLevel
 
 		GameObject go = Obj("Player", null, new Vector3(0, 1, 0), "Player");
 		Shown(go);
+		Body(go, false);	// Player runs it forward by its velocity
 		Player player = go.AddComponent<Player>();
 		player._CameraTarget = target.transform;
 		player.TotalLevelDistance = 1000;

@@ -64,7 +64,7 @@ public static partial class Screens
 		PlayerController pc = Find<PlayerController>();
 		pc.SpeedUpPopUp = Prefab("SpeedUpPopUp");
 		pc.BustedPopUp = Prefab("BustedPopUp");
-		pc.EvadePersuitPopUp = Prefab("EvadePersuitPopUp");
+		pc.EvadePersuitPopUp = Prefab("PersuitPopUp");
 		pc.powerUpTimer = Prefab("PowerPopUp");
 		pc.PoliceChessEffect = mPolice;
 		BoostController bc = Find<BoostController>();

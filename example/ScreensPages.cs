@@ -32,11 +32,12 @@ public static partial class Screens
 		move.movestart = true;
 
 		ZoomPopup("BustedPopUp", "BUSTED!");
+		ZoomPopup("PersuitPopUp", "EVADE THE PURSUIT!");	// a chase begins
 		ZoomPopup("EvadePersuitPopUp", "EVADED!");
 
 		// "+10" floating up
-		NewRoot("ScorePopUp", 3);
-		Text("ScorePopUpText", 400, 150, "+10", 24).gameObject.AddComponent<AIScoreMove>();
+		NewRoot("ScorePopUp", 3).AddComponent<AIScoreMove>();
+		Text("ScorePopUpText", 400, 150, "+10", 24);
 
 		// the running power-up's panel (PlayerController.powerUpTimer)
 		NewScreen<PowerPopUpGuiItemManager>("PowerPopUp", 3);

@@ -713,6 +713,8 @@ public class GamePlayHandler : MonoBehaviour
 			{
 				print ("Mission 7 Completed");
 				Instantiate(MissionCompleteScreenManager);
+				
+				PlayerPrefs.SetInt("CrossVehicleWithOutCoin",0);
 			}
 			break;
 			

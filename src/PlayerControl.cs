@@ -96,6 +96,7 @@ public class Player : CControlDelegate
 				break;
 				
 			} 
+			rigidbody.velocity = _RigidBodyVelocity;
 			
 		{
 			switch(meState2)

@@ -202,6 +202,7 @@ public class PlayerController : MonoBehaviour {
 		Time.timeScale = 1f;
 		runningPowerTimer = 0f;
 		runningPowerup = PowerUp.None;
+		DestroyPowerUp();
 		IsHeadStart = false;
 		IsMegaHeadStart = false;
 		headStartSpeed=0;
@@ -339,6 +340,7 @@ public class PlayerController : MonoBehaviour {
 				Debug.Log ("i collided with Doubblepowerup");
 				runningPowerup = PowerUp.DoubbleScore;
 				runningPowerTimer = DoubbleScoreTimer;
+				powerUptimerInScene = Instantiate(powerUpTimer) as GameObject;
 			}
 		}
 		if (collision.collider.tag == "CoinPuller") {
@@ -349,6 +351,7 @@ public class PlayerController : MonoBehaviour {
 				Debug.Log ("i collided with coinpullerpowerup");
 				runningPowerup = PowerUp.CoinPuller;
 				runningPowerTimer = CoinPullerTimer;
+				powerUptimerInScene = Instantiate(powerUpTimer) as GameObject;
 				CoinPullerMagnetEffect.SetActive(true);
 			}
 		}
@@ -584,6 +587,7 @@ public class PlayerController : MonoBehaviour {
 		PoliceChessEffect.guiTexture.color = new Color (128, 128, 128,0);
 		runningPowerTimer = 0f;
 		runningPowerup = PowerUp.None;
+		DestroyPowerUp();
 		transform.GetChild (0).gameObject.SetActive (true);
 		transform.GetChild (1).gameObject.SetActive (true);
 		transform.GetChild (2).gameObject.SetActive (true);

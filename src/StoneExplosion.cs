@@ -24,9 +24,8 @@ public class StoneExplosion : MonoBehaviour {
 		foreach (Collider hit in colliders){
 			if( hit.rigidbody && hit.rigidbody.transform.tag == "StarEffect"){
 				print("Inside the explosion");
-				// AddExplosionForce takes a position as its second argument, so transform.up is
-				// used as a point in world space, not as a direction.
-				hit.rigidbody.AddExplosionForce(power, transform.up, 0.05f, 0.05f);
+				// The stars are thrown out from the object's own position.
+				hit.rigidbody.AddExplosionForce(power, transform.position, 0.05f, 0.05f);
 			}
 		}
 	}

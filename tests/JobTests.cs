@@ -124,15 +124,19 @@ public class JobTests
 		p.Run("open DoubbleScorePowerUp 30", "wait 0.7");
 		Assert.Equal(PlayerController.PowerUp.DoubbleScore, Play.Bike.runningPowerup);
 		Assert.Equal("2", Play.Text("Multiplier"));
+		Assert.True(Play.Has("PowerPopUp(Clone)"));
 		p.Run("wait 5");
 		Assert.Equal(PlayerController.PowerUp.None, Play.Bike.runningPowerup);
 		Assert.Equal("1", Play.Text("Multiplier"));
+		Assert.False(Play.Has("PowerPopUp(Clone)"));
 		p.Run("open CoinPullerPowerUp 30", "wait 0.7");
 		Assert.Equal(PlayerController.PowerUp.CoinPuller, Play.Bike.runningPowerup);
 		Assert.True(Play.Bike.CoinPullerMagnetEffect.activeSelf);
+		Assert.True(Play.Has("PowerPopUp(Clone)"));
 		p.Run("wait 5");
 		Assert.Equal(PlayerController.PowerUp.None, Play.Bike.runningPowerup);
 		Assert.False(Play.Bike.CoinPullerMagnetEffect.activeSelf);
+		Assert.False(Play.Has("PowerPopUp(Clone)"));
 		p.NoFaults();
 	}
 
@@ -183,11 +187,13 @@ public class JobTests
 		Assert.Equal("ResurrectScreen", Play.Screen());
 		Assert.Equal("500", Play.Text("ResurrectCoins"));
 		Assert.Contains("XP_ProgressBar: 9", offer);
-		p.Run("tap Yes", "wait 0.1");
+		float crash = Z;
+		p.Run("tap Yes", "wait 1");
 		Assert.Equal(100, Play.Int("C1"));
 		Assert.Equal("GamePlayScreen", Play.Screen());
 		Assert.False(Play.Has("Xp_Camera(Clone)"));
-		p.Run("wait 1");
+		Assert.True(Z > crash + 40);	// the car hit went with its group
+		p.Run("wait 3");
 		Assert.Equal("ResurrectScreen", Play.Screen());
 		Assert.Equal("1000", Play.Text("ResurrectCoins"));
 		p.Run("tap Yes", "wait 0.3");
@@ -375,6 +381,9 @@ public class JobTests
 		p.Run("swipe -100 10", "wait 1.1");
 		Assert.Equal(1, runner.mPosIndex);
 		Assert.Equal(4f, runner.transform.position.x, 2);
+		float z = runner.transform.position.z;
+		p.Run("wait 1");
+		Assert.InRange(runner.transform.position.z - z, 9.9f, 10.1f);	// _Speed 10
 		p.NoFaults();
 	}
 

@@ -132,10 +132,10 @@ public class RuleTests
 		p = Play.Menu("TutorialChecKey", 1, "CurrentSelectedMission", 8, "C1", 5000);
 		p.Run("tap Drive", "wait 3.5", "tap Yes", "wait 0.1");
 		Assert.Equal(1f, Time.timeScale);
-		p.Run("wait 1");
+		p.Run("wait 4");
 		Assert.Equal("ResurrectScreen", Play.Screen());
 		Assert.Equal(0, Play.Int("ResurrectTwice"));
-		p.Run("tap Yes", "wait 1");
+		p.Run("tap Yes", "wait 4");
 		Assert.Equal("ResurrectScreen", Play.Screen());
 		Assert.Equal(1, Play.Int("ResurrectTwice"));
 		// mission 10: the ride's coins add up to "collect 10,000 coins"
@@ -145,6 +145,19 @@ public class RuleTests
 		Assert.Equal(0, Play.Int("MissionTask2"));
 		GamePlayHandler.instance.MissionCheckStatus();
 		Assert.Equal(1, Play.Int("MissionTask2"));
+		p.NoFaults();
+		// mission 7: ten cars passed without a coin tick task 3; its completion starts that run again for mission 8
+		p = Play.Menu("TutorialChecKey", 1, "CurrentSelectedMission", 6, "MissionTask1", 1, "MissionTask2", 1);
+		ObstacleCreation traffic = GamePlayHandler.instance.ObstacleCreationScriptvar;
+		traffic._trafficGroups = new[] { traffic._trafficGroups[0] };	// two cars in the side lanes, passed 4 away
+		p.Run("tap Drive", "wait 11.5", "tap Pause", "wait 0.3", "tap Menu", "wait 0.5");
+		GamePlayHandler.instance.MissionCheckStatus();
+		Assert.Equal(1, Play.Int("MissionTask3"));
+		GamePlayHandler.instance.MissionCompletionCheckStatus();
+		p.Run("wait 0.3", "tap OK", "wait 0.3");
+		Assert.Equal(7, Play.Int("CurrentSelectedMission"));
+		GamePlayHandler.instance.MissionCheckStatus();
+		Assert.Equal(0, Play.Int("MissionTask3"));
 		p.NoFaults();
 	}
 
