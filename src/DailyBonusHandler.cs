@@ -47,9 +47,9 @@ public class DailyBonusHandler : MonoBehaviour
 				
 				currentSec = (DateTime.Now.Hour*60*60) + (DateTime.Now.Minute*60) + DateTime.Now.Second;
 				
-				// A new date is not enough; the clock time must also be past the last claim's.
-				// Claimed at 22:00:00 (79200 s), now 21:00:00 the next day (75600 s): no bonus.
-				if(Mathf.CeilToInt(currentSec - StoredTOTSEc) > 0)
+				// On the next date the clock time must also be past the last claim's: claimed at
+				// 22:00:00 (79200 s), now 21:00:00 the next day (75600 s): no bonus. Later dates give it.
+				if(Mathf.CeilToInt(currentSec - StoredTOTSEc) > 0 || DateTime.Now.Date > new DateTime(Int32.Parse(SplitTime[0]), Int32.Parse(SplitTime[1]), Int32.Parse(SplitTime[2])).AddDays(1))
 				{
 					DailyBonus = true;
 				}

@@ -428,7 +428,7 @@ public class GamePlayHandler : MonoBehaviour
 		case 5:
 			
 			if(miCrossVehicle < 40)
-				miCrossVehicle = ScoreHandlervar.VehicalPassCount - miCrossVehicle;
+				miCrossVehicle = ScoreHandlervar.VehicalPassCount;
 			
 			TotleDistenceTravelled = 	   PlayerPrefs.GetInt("TotleDistenceTravelled")+
 			Mathf.CeilToInt(ScoreHandlervar.mfDistenceTravelled);

@@ -15,9 +15,7 @@ public class GameplaysubscreenGuiItemManager : GUIItemsManager {
             {
                 int value = 500;
 
-                // The balance must be strictly above the price, so exactly 500 coins is not
-                // enough.
-                if(PlayerPrefs.GetInt("C1")>value)
+                if(PlayerPrefs.GetInt("C1")>=value)
                 {
                     // On mission 5 the first head start bought is recorded in "UseHeadStart".
                     if (PlayerPrefs.GetInt("CurrentSelectedMission") == 5 && PlayerPrefs.GetInt("UseHeadStart") == 0)
@@ -58,7 +56,7 @@ public class GameplaysubscreenGuiItemManager : GUIItemsManager {
             if(item.name == "megaheadstart")
             {
                 int value = 1000;
-                if (PlayerPrefs.GetInt("C1") > value)
+                if (PlayerPrefs.GetInt("C1") >= value)
                 {
                     if (PlayerPrefs.GetInt("CurrentSelectedMission") == 5 && PlayerPrefs.GetInt("UseHeadStart") == 0)
                     {

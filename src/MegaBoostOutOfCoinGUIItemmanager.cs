@@ -29,7 +29,7 @@ public class MegaBoostOutOfCoinGUIItemmanager : GUIItemsManager {
         {
             if (item.name == "Yes")
             {
-                if (GameObject.Find("GamePlaySubscreen(Clone)") != null) { GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager(); }
+                if (GameObject.Find("GameplaySubscreenManager(Clone)") != null) { GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager(); }
                 // The run is restarted before the shop is opened.
                 GamePlayHandler.instance.GameRestart();
 

@@ -111,9 +111,7 @@ public class MissionSetCompletionHandler : MonoBehaviour {
 			break;
 			
 		case 11:
-			// In this case the MultiplierText check guards the texture reset, so the image is only
-			// cleared when a MultiplierText is assigned.
-			if(MultiplierText != null)
+			if(MissionSetTexture != null)
 				MissionSetTexture.texture = null;
 			if(CoinMultiplierText != null)
 				CoinMultiplierText.text = null;

@@ -165,9 +165,7 @@ public class MissionSetHandler : MonoBehaviour
 		case 11:
 			// Only Task1 is overwritten here, so Task2 and Task3 keep their previous text.
 			Task1.text = "ALL Mission Complete";
-			// The MultiplierText check guards the texture reset, so the image is only cleared when
-			// a MultiplierText is assigned.
-			if(MultiplierText != null)
+			if(MissionSetTexture != null)
 				MissionSetTexture.texture = null;
 			if(CoinMultiplierText != null)
 				CoinMultiplierText.text = null;

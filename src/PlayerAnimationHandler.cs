@@ -32,23 +32,27 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	public void RightTurnAnimation()
 	{	
 		PlayerAnimation.CrossFade ("RightTurn");
+		StopAllCoroutines ();
 		StartCoroutine (wait (PlayerAnimation,"RightTurn"));
 	}
 	public void RightTurnIdleAnimation()
 	{
 		PlayerAnimation.CrossFade ("RightTurnIdle");
+		StopAllCoroutines ();
 		StartCoroutine (wait (PlayerAnimation,"RightTurnIdle"));
 
 	}
 	public void LeftTurnAnimation()
 	{
 		PlayerAnimation.CrossFade ("LeftTurn");
+		StopAllCoroutines ();
 		StartCoroutine (wait (PlayerAnimation,"LeftTurn"));
 
 	}
 	public void LeftTurnIdleAnimation()
 	{
 		PlayerAnimation.CrossFade ("LeftTurnIdle");
+		StopAllCoroutines ();
 		StartCoroutine (wait (PlayerAnimation,"LeftTurnIdle"));
 
 	}
@@ -63,6 +67,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	public void BoostForIdle()
 	{
 		PlayerAnimation.Play ("BoostIdle");
+		StopAllCoroutines ();
 		StartCoroutine (wait (PlayerAnimation,"BoostIdle"));
 	}
 	public void Idle ()

@@ -120,8 +120,12 @@ public class Player : CControlDelegate
 		_CameraTarget.position = mTransform.position - _InitialCutOff;
 		mTransform.position = _TransformPosition;
 		
-			CheckLaneShift();
-		
+	}
+	
+	// Key presses are read once a frame; a physics step may run zero or several times in one.
+	void Update()
+	{
+		CheckLaneShift();
 	}
 	
 	void CheckLaneShift()

@@ -263,6 +263,8 @@ public class PlayerController : MonoBehaviour {
 		float proportionRateOfTilting = (tMaxBikeRoataion - tMinBikeRotation) / (tMaxAccelarationRange - tMinAccelarationRange );
 		float CurrentBikeFrame = proportionRateOfTilting * (tCurrentAccelaration - tMinAccelarationRange );
 		CurrentBikeFrame = CurrentBikeFrame + tMinBikeRotation;
+		// A tilt past the range leans no further than the maximum angle.
+		CurrentBikeFrame = Mathf.Clamp (CurrentBikeFrame, -mfTiltingMaxAngle, mfTiltingMaxAngle);
 
 		// Leans of 7 degrees or more either way count as a turn for the tutorial and animation.
 		if (CurrentBikeFrame >= 7) {
@@ -292,6 +294,7 @@ public class PlayerController : MonoBehaviour {
 		float proportionRateOfTilting1 = (tMaxBikeRoataion1 - tMinBikeRotation1) / (tMaxAccelarationRange1 - tMinAccelarationRange1 );
 		float CurrentBikeFrame1 = proportionRateOfTilting1 * (tCurrentAccelaration1 - tMinAccelarationRange1 );
 		CurrentBikeFrame1 = CurrentBikeFrame1 + tMinBikeRotation1;
+		CurrentBikeFrame1 = Mathf.Clamp (CurrentBikeFrame1, -mfTurningMaxAngle, mfTurningMaxAngle);
 		mTBikegameObject.rotation = Quaternion.Slerp (mTBikegameObject.rotation, Quaternion.Euler (
 			new Vector3 (mTBikegameObject.eulerAngles.x, CurrentBikeFrame1+180, mTBikegameObject.eulerAngles.z)), Time.deltaTime * _fSmooth);
 	}

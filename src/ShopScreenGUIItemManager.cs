@@ -131,9 +131,9 @@ public class ShopScreenGUIItemManager : GUIItemsManager {
 			
 			if(item.name == "ResurrectBack")
 			{
-				// The resurrect screen needs C1 above 500. At exactly 500 the game-over reset runs
-				// instead.
-				if(PlayerPrefs.GetInt("C1") > 500)
+				// The resurrect screen needs at least 500 coins, its lowest price; with less the
+				// game-over reset runs instead.
+				if(PlayerPrefs.GetInt("C1") >= 500)
 				{
 			 _screenManager.LoadScreen("ResurrectScreen");
 				}

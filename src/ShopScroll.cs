@@ -289,11 +289,10 @@ public class ShopScroll : ScrollAndPaging
             }
             else if (item.name == "HitGirl25000")
             {
-                // While UnlockGirl is 0 this tap is a purchase that also selects the girl. The
-                // balance must be strictly above 80000.
+                // While UnlockGirl is 0 this tap is a purchase that also selects the girl.
                 if (PlayerPrefs.GetInt("UnlockGirl") == 0)
                 {
-                    if (PlayerPrefs.GetInt("C1") > 80000)
+                    if (PlayerPrefs.GetInt("C1") >= 80000)
                     {
                         int currentCoin = PlayerPrefs.GetInt("C1") - 80000;
                         PlayerPrefs.SetInt("C1", currentCoin);

@@ -384,6 +384,9 @@ public class JobTests
 		float z = runner.transform.position.z;
 		p.Run("wait 1");
 		Assert.InRange(runner.transform.position.z - z, 9.9f, 10.1f);	// _Speed 10
+		Time.timeScale = 2;	// two physics steps a frame: a key still moves one lane
+		p.Run("key left", "wait 1.1");
+		Assert.Equal(0, runner.mPosIndex);
 		p.NoFaults();
 	}
 

@@ -46,11 +46,12 @@ public class RuleTests
 	[InlineData(1, 1, true, 2)]	// next day: the streak goes on
 	[InlineData(2, 2, true, 0)]	// a gap of a day or more: back to the first day
 	[InlineData(1, 4, true, 4)]	// the fifth day is the last
-	public void DailyBonus_StreakFollowsTheClaimDate(int daysAgo, int count, bool bonus, int countAfter)
+	[InlineData(3, 2, true, 0, "23_59_59")]	// claimed late in the evening, back days later
+	public void DailyBonus_StreakFollowsTheClaimDate(int daysAgo, int count, bool bonus, int countAfter, string clock = "0_0_0")
 	{
 		var p = Play.Menu();
 		DateTime claim = DateTime.Now.AddDays(-daysAgo);
-		PlayerPrefs.SetString("StoredDateTime", Play.Stamp(claim));
+		PlayerPrefs.SetString("StoredDateTime", Play.Day(claim) + "_" + clock);
 		PlayerPrefs.SetString("StoredDateTime1", Convert.ToString(claim.AddMinutes(-1)));
 		PlayerPrefs.SetString("previousTime==", Play.Day(claim));
 		PlayerPrefs.SetInt("DailyBonusDayCount", count);
@@ -145,6 +146,20 @@ public class RuleTests
 		Assert.Equal(0, Play.Int("MissionTask2"));
 		GamePlayHandler.instance.MissionCheckStatus();
 		Assert.Equal(1, Play.Int("MissionTask2"));
+		// mission 6: its completion starts the coin total again
+		PlayerPrefs.SetInt("CurrentSelectedMission", 5);
+		PlayerPrefs.SetInt("MissionTask1", 1); PlayerPrefs.SetInt("MissionTask3", 1);
+		GamePlayHandler.instance.MissionCompletionCheckStatus();
+		Assert.Equal(0, Play.Int("TotleMagnetCoinCollection"));
+		// mission 5: the vehicles passed over the rides reach 40
+		PlayerPrefs.SetInt("CurrentSelectedMission", 4);
+		PlayerPrefs.SetInt("MissionTask1", 0);
+		ScoreHandler._instance.VehicalPassCount = 25;
+		GamePlayHandler.instance.MissionCheckStatus();
+		Assert.Equal(0, Play.Int("MissionTask1"));
+		ScoreHandler._instance.VehicalPassCount = 40;
+		GamePlayHandler.instance.MissionCheckStatus();
+		Assert.Equal(1, Play.Int("MissionTask1"));
 		p.NoFaults();
 		// mission 7: ten cars passed without a coin tick task 3; its completion starts that run again for mission 8
 		p = Play.Menu("TutorialChecKey", 1, "CurrentSelectedMission", 6, "MissionTask1", 1, "MissionTask2", 1);
@@ -218,16 +233,16 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(500, "Yes", "ShopPageScreen")]
-	[InlineData(500, "No", "GamePlayScreen")]
-	[InlineData(501, null, "GamePlayScreen")]
-	public void HeadStart_NeedsMoreCoinsThanItsPrice(int coins, string answer, string screen)
+	[InlineData(499, "Yes", "ShopPageScreen")]
+	[InlineData(499, "No", "GamePlayScreen")]
+	[InlineData(500, null, "GamePlayScreen")]
+	public void HeadStart_NeedsItsPrice(int coins, string answer, string screen)
 	{
 		var p = Play.Menu("TutorialChecKey", 1, "C1", coins);
 		GamePlayHandler.instance.ObstacleCreationScriptvar._trafficGroups = new GameObject[0];
 		p.Run("tap Drive", "wait 0.5", "tap headstartbutton", "wait 0.3");
-		Assert.Equal(coins > 500, Play.Bike.IsHeadStart);
-		Assert.Equal(coins > 500 ? coins - 500 : coins, Play.Int("C1"));
+		Assert.Equal(coins >= 500, Play.Bike.IsHeadStart);
+		Assert.Equal(coins >= 500 ? coins - 500 : coins, Play.Int("C1"));
 		if(answer != null)
 		{
 			Assert.Equal("MegaBoostOutOffCoinScreen", Play.Screen());
@@ -253,18 +268,18 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Girl_NeedsMoreThan80000ThenStaysUnlockedForTheChoice()
+	public void Girl_Needs80000ThenStaysUnlockedForTheChoice()
 	{
-		var p = Play.Menu("C1", 80000);
+		var p = Play.Menu("C1", 79999);
 		p.Run("tap Garage", "wait 0.5", "tap HitGirl25000", "wait 0.5");
-		Assert.Equal(80000, Play.Int("C1"));
+		Assert.Equal(79999, Play.Int("C1"));
 		Assert.Equal("ShopPageOutOffCoinScreen", Play.Screen());
-		PlayerPrefs.SetInt("C1", 80001);
+		PlayerPrefs.SetInt("C1", 80000);
 		p.Run("tap No", "wait 0.5", "tap HitGirl25000");
-		Assert.Equal(1, Play.Int("C1"));
+		Assert.Equal(0, Play.Int("C1"));
 		Assert.Equal(1, Play.Int("CurrentCharacter"));
 		p.Run("tap RacerActiveButton", "tap HitGirl25000");
-		Assert.Equal(1, Play.Int("C1"));
+		Assert.Equal(0, Play.Int("C1"));
 		Assert.Equal(1, Play.Int("CurrentCharacter"));
 		p.Run("tap RacerActiveButton");
 		Assert.Equal(0, Play.Int("CurrentCharacter"));

@@ -39,6 +39,12 @@ namespace UnityEngine
 			return co;
 		}
 
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine co in Host.sCoroutines)
+				if (co.mOwner == this) co.mDone = true;
+		}
+
 		// --- Invoke, in scaled time
 		public void Invoke(string methodName, float time)
 		{
