@@ -1,4 +1,4 @@
-// One short test a job (DESIGN.md "Jobs"), each driven through the start as the player would.
+// One short test a job, each driven through the start as the player would.
 using System;
 using System.IO;
 using UnityEngine;
@@ -9,7 +9,7 @@ public class JobTests
 	static float Z { get { return Play.Bike.transform.position.z; } }
 
 	[Fact]
-	public void J01_Start_LoadsTheMenuWithFirstLaunchDefaults()
+	public void Start_LoadsTheMenuWithFirstLaunchDefaults()
 	{
 		var p = new Play(null);
 		Assert.Contains("[LoadingScreen]", p.Run("show"));
@@ -25,7 +25,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J02_DailyBonus_NextDayCollectPaysTheStreakDay()
+	public void DailyBonus_NextDayCollectPaysTheStreakDay()
 	{
 		DateTime yesterday = DateTime.Now.AddDays(-1);
 		var p = Play.Menu("onetimecall", 1, "DailyBonusDayCount", 1, "previousTime==", Play.Day(yesterday),
@@ -43,7 +43,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J03_Ride_CountdownSteeringSpeedUpHudAndRoad()
+	public void Ride_CountdownSteeringSpeedUpHudAndRoad()
 	{
 		var p = Play.Menu("TutorialChecKey", 1);
 		GamePlayHandler.instance.ObstacleCreationScriptvar._trafficGroups = new GameObject[0];
@@ -70,7 +70,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J04_Traffic_SpawnsAheadPaysForAClosePassAndKillsOnContact()
+	public void Traffic_SpawnsAheadPaysForAClosePassAndKillsOnContact()
 	{
 		var p = Play.Menu("TutorialChecKey", 1);
 		string ahead = p.Run("tap Drive", "wait 0.5", "tilt 0.3", "wait 0.2", "tilt 0", "show");
@@ -86,7 +86,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J05_Boost_HoldSpeedsUpDrainsTheMeterAndSpendsAStoredBoost()
+	public void Boost_HoldSpeedsUpDrainsTheMeterAndSpendsAStoredBoost()
 	{
 		var p = Play.Ride(false);
 		float meter = GamePlayHandler.instance.BoostControllerScriptVar._fcurrentBoost;
@@ -100,7 +100,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J06_HeadStart_BoughtRidesFast500AndEnds()
+	public void HeadStart_BoughtRidesFast500AndEnds()
 	{
 		var p = Play.Menu("TutorialChecKey", 1, "C1", 1200);
 		GamePlayHandler.instance.ObstacleCreationScriptvar._trafficGroups = new GameObject[0];
@@ -118,7 +118,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J07_PowerUps_DoubleScoreAndCoinPullerRunTheirTimers()
+	public void PowerUps_DoubleScoreAndCoinPullerRunTheirTimers()
 	{
 		var p = Play.Ride(false);
 		p.Run("open DoubbleScorePowerUp 30", "wait 0.7");
@@ -141,7 +141,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J08_Police_EvadedWhen200BackBustedAfter15sInRange()
+	public void Police_EvadedWhen200BackBustedAfter15sInRange()
 	{
 		var p = Play.Ride(false);
 		p.Run("open PoliceCar -199", "wait 0.5");
@@ -158,7 +158,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J09_Pause_StopsThenResumeMenuAndPlay()
+	public void Pause_StopsThenResumeMenuAndPlay()
 	{
 		var p = Play.Ride(false);
 		p.Run("tap Pause", "wait 0.3");
@@ -180,7 +180,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_Crash_ReviveOfferDoublesThenOutOfCoinsThenGameOver()
+	public void Crash_ReviveOfferDoublesThenOutOfCoinsThenGameOver()
 	{
 		var p = Play.Menu("TutorialChecKey", 1, "C1", 600);
 		string offer = p.Run("tap Drive", "wait 3.5", "show");
@@ -204,7 +204,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_GameOver_SavesRecordsRenamesAndAsksForARating()
+	public void GameOver_SavesRecordsRenamesAndAsksForARating()
 	{
 		var p = Play.Menu("TutorialChecKey", 1, "C1", 50);
 		p.Run("tap Drive", "wait 3.5");
@@ -229,7 +229,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_Missions_ListThenCompletedMissionPaysAndRaisesTheMultiplier()
+	public void Missions_ListThenCompletedMissionPaysAndRaisesTheMultiplier()
 	{
 		var p = Play.Menu("TutorialChecKey", 1, "C1", 0, "MissionTask1", 1, "MissionTask2", 1, "MissionTask3", 1);
 		p.Run("tap Missions", "wait 0.5");
@@ -250,7 +250,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_Garage_UpgradeTankNoCopsThenOutOfCoins()
+	public void Garage_UpgradeTankNoCopsThenOutOfCoins()
 	{
 		var p = Play.Menu("C1", 2500);
 		p.Run("tap Garage", "wait 0.5");
@@ -271,7 +271,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_Shop_PurchasesGoToTheStoreWhichAnswersUnpaidAndTheMenuBackKeyQuits()
+	public void Shop_PurchasesGoToTheStoreWhichAnswersUnpaidAndTheMenuBackKeyQuits()
 	{
 		var p = Play.Menu("C1", 300);
 		p.Run("tap CoinShop", "wait 0.5");
@@ -289,7 +289,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_Settings_ShowStatsAndToggleTutorialAndSound()
+	public void Settings_ShowStatsAndToggleTutorialAndSound()
 	{
 		var p = Play.Menu("C1", 1234, "TotleAttempts", 5, "HighScore2", 999, "DeviceTotalDistence", 444);
 		p.Run("tap SETTINGSPage", "wait 0.5");
@@ -311,7 +311,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J16_HighScores_LocalTopTenTabsAndBack()
+	public void HighScores_LocalTopTenTabsAndBack()
 	{
 		var p = Play.Menu("User0", "Ann", "User0score", 900, "User1", "Bob", "User1score", 500);
 		p.Run("tap HiScore", "wait 0.5");
@@ -332,7 +332,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J17_Tutorial_EightStepsThenScoringStarts()
+	public void Tutorial_EightStepsThenScoringStarts()
 	{
 		var p = Play.Menu();
 		p.Run("tap Drive", "wait 0.5");
@@ -362,7 +362,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J18_LaneRunner_CountdownThenKeysAndSwipesChangeLaneUnlessBlocked()
+	public void LaneRunner_CountdownThenKeysAndSwipesChangeLaneUnlessBlocked()
 	{
 		var p = new Play("lanes");
 		Player runner = GameObject.Find("Player").GetComponent<Player>();
@@ -391,7 +391,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J19_Xml_CommandPrintsTagsAndContents()
+	public void Xml_CommandPrintsTagsAndContents()
 	{
 		string file = Path.Combine(Path.GetTempPath(), "gametests-list.xml");
 		File.WriteAllText(file, "<list><item id=\"1\"> apple </item><item>pear</item></list>");
@@ -402,7 +402,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J20_SceneHelpers_MovingTextZoomSpinTimedDestroyAndRestart()
+	public void SceneHelpers_MovingTextZoomSpinTimedDestroyAndRestart()
 	{
 		var p = Play.Ride(false);
 		p.Run("open SpeedUpPopUp", "wait 0.2");
