@@ -210,30 +210,30 @@ public class AIHandler : MonoBehaviour
 			{
 				// Lerp by a fraction of the gap each frame, so the car eases in and never lands
 				// exactly on the target lane.
-				float num = Mathf.Lerp(this.mtMytransform.position.x, this.mfCarStartPos + _fLaneShiftingDistence, Time.deltaTime * 1.2f);
-				this.mtMytransform.position = new Vector3(num, this.mtMytransform.position.y, this.mtMytransform.position.z);
+				float carX = Mathf.Lerp(this.mtMytransform.position.x, this.mfCarStartPos + _fLaneShiftingDistence, Time.deltaTime * 1.2f);
+				this.mtMytransform.position = new Vector3(carX, this.mtMytransform.position.y, this.mtMytransform.position.z);
 				if (this.eAICarState == AIHandler.AICarStatus.RightTurn || this.eAICarState == AIHandler.AICarStatus.RightLongTurn)
 				{
 					// Before the halfway x the yaw rises to _fMaxRotation, after it falls back
 					// toward _fMinRotation, giving a smooth S-shaped lane change.
-					if (num <= (this.mfCarStartPos + (this.mfCarStartPos + _fLaneShiftingDistence)) / 2f)
+					if (carX <= (this.mfCarStartPos + (this.mfCarStartPos + _fLaneShiftingDistence)) / 2f)
 					{
-						this.CarTurningLinearEquation(num, _fLaneShiftingDistence);
+						this.CarTurningLinearEquation(carX, _fLaneShiftingDistence);
 					}
 					else
 					{
-						this.BackCarTurningLinearEquation(num, _fLaneShiftingDistence);
+						this.BackCarTurningLinearEquation(carX, _fLaneShiftingDistence);
 					}
 				}
 				if (this.eAICarState == AIHandler.AICarStatus.LeftTurn || this.eAICarState == AIHandler.AICarStatus.LeftLongTurn)
 				{
-					if (num >= (this.mfCarStartPos + (this.mfCarStartPos + _fLaneShiftingDistence)) / 2f)
+					if (carX >= (this.mfCarStartPos + (this.mfCarStartPos + _fLaneShiftingDistence)) / 2f)
 					{
-						this.CarTurningLinearEquation(num, _fLaneShiftingDistence);
+						this.CarTurningLinearEquation(carX, _fLaneShiftingDistence);
 					}
 					else
 					{
-						this.BackCarTurningLinearEquation(num, _fLaneShiftingDistence);
+						this.BackCarTurningLinearEquation(carX, _fLaneShiftingDistence);
 					}
 				}
 			}
@@ -246,22 +246,22 @@ public class AIHandler : MonoBehaviour
 	/// </summary>
 	private void CarTurningLinearEquation(float CarCurrentpositionX, float movedistence)
 	{
-		float num = (this._fMaxRotation - this._fMinRotation) / ((this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f - this.mfCarStartPos);
-		float num2 = num * (CarCurrentpositionX - this.mfCarStartPos);
-		num2 += this._fMinRotation;
-		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, num2, this.mtMytransform.eulerAngles.z);
+		float slope = (this._fMaxRotation - this._fMinRotation) / ((this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f - this.mfCarStartPos);
+		float yaw = slope * (CarCurrentpositionX - this.mfCarStartPos);
+		yaw += this._fMinRotation;
+		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, yaw, this.mtMytransform.eulerAngles.z);
 	}
 
 	/// <summary>
 	/// Mirror of the rising half: yaw drops from _fMaxRotation at the midpoint to _fMinRotation at
 	/// the target. Example: start 0, offset 4, x 3 gives -2*(3-2)+4 = 2 degrees.
 	/// </summary>
-	private void BackCarTurningLinearEquation(float CarCurrentpositionX1, float movedistence)
+	private void BackCarTurningLinearEquation(float CarCurrentpositionX, float movedistence)
 	{
-		float num = (this._fMinRotation - this._fMaxRotation) / (this.mfCarStartPos + movedistence - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
-		float num2 = num * (CarCurrentpositionX1 - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
-		num2 += this._fMaxRotation;
-		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, num2, this.mtMytransform.eulerAngles.z);
+		float slope = (this._fMinRotation - this._fMaxRotation) / (this.mfCarStartPos + movedistence - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
+		float yaw = slope * (CarCurrentpositionX - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
+		yaw += this._fMaxRotation;
+		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, yaw, this.mtMytransform.eulerAngles.z);
 	}
 
 	/// <summary>
@@ -293,21 +293,18 @@ public class AIHandler : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.9f);
 		UnityEngine.Object.Destroy(loaded);
-		yield break;
 	}
 
 	private System.Collections.IEnumerator wait1()
 	{
 		yield return new WaitForSeconds(0.2f);
 		this._tRightShinningIndicator.gameObject.SetActive(false);
-		yield break;
 	}
 
 	private System.Collections.IEnumerator wait2()
 	{
 		yield return new WaitForSeconds(0.2f);
 		this._tLeftShinningIndicator.gameObject.SetActive(false);
-		yield break;
 	}
 
 	private void scorePopUpGeneration()

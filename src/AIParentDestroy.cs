@@ -21,8 +21,8 @@ public class AIParentDestroy : MonoBehaviour
 		this.totalchild = base.transform.childCount;
 		if (this.PowerGenerationPoint.Length > 0)
 		{
-			int num = UnityEngine.Random.Range(0, this.PowerGenerationPoint.Length);
-			this.PowerUpManagerVar.CreatePowerUp(this.PowerGenerationPoint[num]);
+			int pointIndex = UnityEngine.Random.Range(0, this.PowerGenerationPoint.Length);
+			this.PowerUpManagerVar.CreatePowerUp(this.PowerGenerationPoint[pointIndex]);
 		}
 	}
 

@@ -43,9 +43,9 @@ public class PoliceCarAi : MonoBehaviour
 	private float _fCarSpeed = 20f;
 
 	/// <summary>
-	/// Despite its name, true means the chase is still running; set to false once the bust starts.
+	/// True while the chase runs; set to false once the bust starts.
 	/// </summary>
-	private bool mIsPlayerDying = true;
+	private bool mIsChaseRunning = true;
 
 	public float PoliceRangeTime;
 
@@ -79,7 +79,7 @@ public class PoliceCarAi : MonoBehaviour
 	private void Update()
 	{
 		this.PoliceCarAiCarIndicatorBlinking();
-		if (!GamePlayHandler.instance.BikeMovePause && this.mIsPlayerDying)
+		if (!GamePlayHandler.instance.BikeMovePause && this.mIsChaseRunning)
 		{
 			// Only counts while the car is behind the rider and less than 200 units back.
 			if (this._player.transform.position.z - base.transform.position.z < 200f && this._player.transform.position.z > base.transform.position.z)
@@ -94,7 +94,7 @@ public class PoliceCarAi : MonoBehaviour
 				this.PoliceRangeTime += Time.deltaTime;
 				// Time in range adds up over the whole chase and never resets, so 15 s may come
 				// from several short stints.
-				if (this.PoliceRangeTime > 15f && this.mIsPlayerDying)
+				if (this.PoliceRangeTime > 15f && this.mIsChaseRunning)
 				{
 					PlayerController.instance.PopUP("Busted");
 					SoundManager.instance.GameOverSoundRun(2);
@@ -102,7 +102,7 @@ public class PoliceCarAi : MonoBehaviour
 					GamePlayHandler.instance._bIsPoliceActive = false;
 					this._fCarSpeed = 0f;
 					PlayerController.instance.SetObjectsAfterPlayerDie();
-					this.mIsPlayerDying = false;
+					this.mIsChaseRunning = false;
 					// Stops the game one second later so the bust popup and sound can play first.
 					base.StartCoroutine(this.wait());
 				}
@@ -131,7 +131,7 @@ public class PoliceCarAi : MonoBehaviour
 					this._fCarSpeed = this._player.GetComponent<PlayerController>()._fPlayerForwardSpeed + 0.1f;
 				}
 			}
-			base.transform.Translate(Vector3.forward * this._fCarSpeed * (float)this.PoliceCarSpeed * Time.deltaTime);
+			base.transform.Translate(Vector3.forward * this._fCarSpeed * this.PoliceCarSpeed * Time.deltaTime);
 			if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.LeftmiddlePath)
 			{
 				this._fMaxRotation = Mathf.Abs(this._fMaxRotation);
@@ -162,11 +162,10 @@ public class PoliceCarAi : MonoBehaviour
 				this._fMaxRotation = -Mathf.Abs(this._fMaxRotation);
 				this.CarMove(-4);
 			}
-			Vector3 vector = base.transform.position;
 			RaycastHit raycastHit;
 			// Looks 32 units ahead along the rider's forward and picks a new lane from the tag of
 			// the car it would hit.
-			if (Physics.Raycast(new Ray(vector, this._player.transform.forward), out raycastHit, 32f))
+			if (Physics.Raycast(new Ray(base.transform.position, this._player.transform.forward), out raycastHit, 32f))
 			{
 				if (raycastHit.collider.tag == "LeftAiCar")
 				{
@@ -210,79 +209,79 @@ public class PoliceCarAi : MonoBehaviour
 	{
 		// Lerps x toward the target lane at 3× delta time, then snaps once within 0.05 to stop the
 		// endless approach.
-		float num = Mathf.Lerp(base.transform.position.x, (float)target, Time.deltaTime * 3f);
-		base.transform.position = new Vector3(num, base.transform.position.y, base.transform.position.z);
+		float carX = Mathf.Lerp(base.transform.position.x, target, Time.deltaTime * 3f);
+		base.transform.position = new Vector3(carX, base.transform.position.y, base.transform.position.z);
 		if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.LeftmiddlePath)
 		{
-			if (num <= (this.mfCarStartPos + (float)target) / 2f)
+			if (carX <= (this.mfCarStartPos + target) / 2f)
 			{
 				// The second value is the offset from mfCarStartPos, so the yaw midpoint lands
 				// halfway between the two lanes.
-				this.PoliceCarTurningLinearEquation(num, (float)target + 4f);
+				this.PoliceCarTurningLinearEquation(carX, target + 4f);
 			}
 			else
 			{
-				this.PoliceBackCarTurningLinearEquation(num, (float)target + 4f);
+				this.PoliceBackCarTurningLinearEquation(carX, target + 4f);
 			}
 		}
 		else if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.LeftPath)
 		{
-			if (num <= (this.mfCarStartPos + (float)target) / 2f)
+			if (carX <= (this.mfCarStartPos + target) / 2f)
 			{
-				this.PoliceCarTurningLinearEquation(num, (float)target + 4f);
+				this.PoliceCarTurningLinearEquation(carX, target + 4f);
 			}
 			else
 			{
-				this.PoliceBackCarTurningLinearEquation(num, (float)target + 4f);
+				this.PoliceBackCarTurningLinearEquation(carX, target + 4f);
 			}
 		}
 		else if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.MiddleLeftPath)
 		{
-			if (num <= (this.mfCarStartPos + (float)target) / 2f)
+			if (carX <= (this.mfCarStartPos + target) / 2f)
 			{
-				this.PoliceCarTurningLinearEquation(num, (float)target);
+				this.PoliceCarTurningLinearEquation(carX, target);
 			}
 			else
 			{
-				this.PoliceBackCarTurningLinearEquation(num, (float)target);
+				this.PoliceBackCarTurningLinearEquation(carX, target);
 			}
 		}
 		else if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.RightPath)
 		{
-			if (num >= (this.mfCarStartPos + (float)target) / 2f)
+			if (carX >= (this.mfCarStartPos + target) / 2f)
 			{
-				this.PoliceCarTurningLinearEquation(num, (float)target - 4f);
+				this.PoliceCarTurningLinearEquation(carX, target - 4f);
 			}
 			else
 			{
-				this.PoliceBackCarTurningLinearEquation(num, (float)target - 4f);
+				this.PoliceBackCarTurningLinearEquation(carX, target - 4f);
 			}
 		}
 		else if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.RightMiddlePath)
 		{
-			if (num >= (this.mfCarStartPos + (float)target) / 2f)
+			if (carX >= (this.mfCarStartPos + target) / 2f)
 			{
-				this.PoliceCarTurningLinearEquation(num, (float)target - 4f);
+				this.PoliceCarTurningLinearEquation(carX, target - 4f);
 			}
 			else
 			{
-				this.PoliceBackCarTurningLinearEquation(num, (float)target - 4f);
+				this.PoliceBackCarTurningLinearEquation(carX, target - 4f);
 			}
 		}
 		else if (this.CurrentPoliceCarStaus == PoliceCarAi.PoliceCarStatus.MiddleRightPath)
 		{
-			if (num >= (this.mfCarStartPos + (float)target) / 2f)
+			if (carX >= (this.mfCarStartPos + target) / 2f)
 			{
-				this.PoliceCarTurningLinearEquation(num, (float)target);
+				this.PoliceCarTurningLinearEquation(carX, target);
 			}
 			else
 			{
-				this.PoliceBackCarTurningLinearEquation(num, (float)target);
+				this.PoliceBackCarTurningLinearEquation(carX, target);
 			}
 		}
-		if (Mathf.Abs(base.transform.position.x - (float)target) <= 0.05f)
+		if (Mathf.Abs(base.transform.position.x - target) <= 0.05f)
 		{
-			base.transform.position = new Vector3((float)target, base.transform.position.y, base.transform.position.z);
+			base.transform.position = new Vector3(target, base.transform.position.y, base.transform.position.z);
 			// Yaw is zeroed on arrival so the car drives straight again.
 			this.mtMytransform.eulerAngles = new Vector3(0f, 0f, 0f);
 			this.CurrentPoliceCarStaus = PoliceCarAi.PoliceCarStatus.Idle;
@@ -299,18 +298,18 @@ public class PoliceCarAi : MonoBehaviour
 
 	private void PoliceCarTurningLinearEquation(float CarCurrentpositionX, float movedistence)
 	{
-		float num = (this._fMaxRotation - this._fMinRotation) / ((this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f - this.mfCarStartPos);
-		float num2 = num * (CarCurrentpositionX - this.mfCarStartPos);
-		num2 += this._fMinRotation;
-		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, num2, this.mtMytransform.eulerAngles.z);
+		float slope = (this._fMaxRotation - this._fMinRotation) / ((this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f - this.mfCarStartPos);
+		float yaw = slope * (CarCurrentpositionX - this.mfCarStartPos);
+		yaw += this._fMinRotation;
+		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, yaw, this.mtMytransform.eulerAngles.z);
 	}
 
-	private void PoliceBackCarTurningLinearEquation(float CarCurrentpositionX1, float movedistence)
+	private void PoliceBackCarTurningLinearEquation(float CarCurrentpositionX, float movedistence)
 	{
-		float num = (this._fMinRotation - this._fMaxRotation) / (this.mfCarStartPos + movedistence - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
-		float num2 = num * (CarCurrentpositionX1 - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
-		num2 += this._fMaxRotation;
-		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, num2, this.mtMytransform.eulerAngles.z);
+		float slope = (this._fMinRotation - this._fMaxRotation) / (this.mfCarStartPos + movedistence - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
+		float yaw = slope * (CarCurrentpositionX - (this.mfCarStartPos + movedistence + this.mfCarStartPos) / 2f);
+		yaw += this._fMaxRotation;
+		this.mtMytransform.eulerAngles = new Vector3(this.mtMytransform.eulerAngles.x, yaw, this.mtMytransform.eulerAngles.z);
 	}
 
 	private void EvadePlayer()
@@ -329,6 +328,5 @@ public class PoliceCarAi : MonoBehaviour
 		// Zero speed multiplier freezes the car even if _fCarSpeed changes again.
 		this.PoliceCarSpeed = 0;
 		GamePlayHandler.instance.StopGame();
-		yield break;
 	}
 }
