@@ -24,12 +24,10 @@ public class DailyBonusHandler : MonoBehaviour
 	public bool DailyBonusCheckStatus()
 	{
 		bool DailyBonus = false;
-		string SavedTime;
 		string[] SplitTime;
 		int currentSec;
 		int StoredTOTSEc;
 		
-		SavedTime = DateTime.Now.Year +"_"+ DateTime.Now.Month +"_"+ DateTime.Now.Day+"_"+DateTime.Now.Hour+ "_"+DateTime.Now.Minute+"_"+DateTime.Now.Second;
 		currentday = DateTime.Now.Year +"_"+ DateTime.Now.Month +"_"+ DateTime.Now.Day;
 		
 		if(PlayerPrefs.GetString("StoredDateTime")==string.Empty)
@@ -49,7 +47,7 @@ public class DailyBonusHandler : MonoBehaviour
 				
 				// On the next date the clock time must also be past the last claim's: claimed at
 				// 22:00:00 (79200 s), now 21:00:00 the next day (75600 s): no bonus. Later dates give it.
-				if(Mathf.CeilToInt(currentSec - StoredTOTSEc) > 0 || DateTime.Now.Date > new DateTime(Int32.Parse(SplitTime[0]), Int32.Parse(SplitTime[1]), Int32.Parse(SplitTime[2])).AddDays(1))
+				if(currentSec - StoredTOTSEc > 0 || DateTime.Now.Date > new DateTime(Int32.Parse(SplitTime[0]), Int32.Parse(SplitTime[1]), Int32.Parse(SplitTime[2])).AddDays(1))
 				{
 					DailyBonus = true;
 				}
@@ -67,11 +65,11 @@ public class DailyBonusHandler : MonoBehaviour
 			if(DailyBonus  == true && (PlayerPrefs.GetString("previousTime==")) != currentday)
 			{
 				int DailyBonusDay = PlayerPrefs.GetInt("DailyBonusDayCount");
-				DateTime LastDateInSeconds =  DateTime.Parse(PlayerPrefs.GetString("StoredDateTime1"));
-				print("a1"+LastDateInSeconds);
+				DateTime lastDate =  DateTime.Parse(PlayerPrefs.GetString("StoredDateTime1"));
+				print("a1"+lastDate);
 				DateTime newDate = System.DateTime.Now;
 				print("b1"+newDate);
-				System.TimeSpan diffResult =  (newDate - LastDateInSeconds);
+				System.TimeSpan diffResult =  (newDate - lastDate);
 				print(diffResult);
 				print("numDaysDiff" + diffResult.Days);
 				
@@ -117,17 +115,17 @@ public class DailyBonusHandler : MonoBehaviour
 	/// </summary>
 	public void DailyBonusDayButtonClickEvent()
 	{
-		string temp = DateTime.Now.Year +"_"+ DateTime.Now.Month +"_"+ DateTime.Now.Day+"_"+DateTime.Now.Hour+ "_"+DateTime.Now.Minute+"_"+DateTime.Now.Second;
-		string temp1 = Convert.ToString(DateTime.Now);
+		string timeStamp = DateTime.Now.Year +"_"+ DateTime.Now.Month +"_"+ DateTime.Now.Day+"_"+DateTime.Now.Hour+ "_"+DateTime.Now.Minute+"_"+DateTime.Now.Second;
+		string dateTimeText = Convert.ToString(DateTime.Now);
 		if(PlayerPrefs.GetString("StoredDateTime")==string.Empty)
 		{
-			PlayerPrefs.SetString("StoredDateTime",temp); 
-			PlayerPrefs.SetString("StoredDateTime1",temp1); 
+			PlayerPrefs.SetString("StoredDateTime",timeStamp); 
+			PlayerPrefs.SetString("StoredDateTime1",dateTimeText); 
 		}
 		else 
 		{
-			PlayerPrefs.SetString("StoredDateTime",temp);
-			PlayerPrefs.SetString("StoredDateTime1",temp1);
+			PlayerPrefs.SetString("StoredDateTime",timeStamp);
+			PlayerPrefs.SetString("StoredDateTime1",dateTimeText);
 		}
 		
 	}
