@@ -65,7 +65,7 @@ public class GUITextManager : MonoBehaviour
 			DisplayText[0].text = (ScoreHandlervar._playerScore).ToString();
 			DisplayText[1].text = (PlayerPrefs.GetInt("HighScore2")).ToString();
 			DisplayText[2].text = (PlayerPrefs.GetInt("C1")).ToString();
-			DisplayText[3].text = (PlayerPrefs.GetString("DevicePlayerName")).ToString();
+			DisplayText[3].text = PlayerPrefs.GetString("DevicePlayerName");
 			
 			break;
 		}

@@ -35,16 +35,13 @@ public class HighScoreScreenGUIItemManager : GUIItemsManager {
     /// /param item the GUIItem that was selected
     public override void OnSelectedEvent( GUIItem item ) {
         if ( meState == eGUI_ITEMS_MANAGER_STATE.Settled && _screenManager != null ) {
-           int num = 0;
        
                 if ( item.name == "Local" ) {
                     ButtonListVar.SetSelectedState(item.name);
-                num = 1;
                 if (GameObject.Find("HighScoreSubScreenManager(Clone)") == null) { Instantiate(HighScoreSubscreen); }
            
             }
             else if (item.name == "Menu") {
-                    num = 1;
                     _screenManager.LoadScreen("MainMenuScreen");
                     if (GameObject.Find("HighScoreSubScreenManager(Clone)") != null)
                     {
@@ -53,7 +50,6 @@ public class HighScoreScreenGUIItemManager : GUIItemsManager {
 
            }
             else if ( item.name == "Play" ) {
-                    num = 1;
                     // Starting play from here skips the countdown setup when the tutorial is not
                     // yet done ("TutorialChecKey" is not 1), and runs the tutorial instead.
                     GamePlayHandler.instance.BG.SetActive(false);
@@ -82,7 +78,6 @@ public class HighScoreScreenGUIItemManager : GUIItemsManager {
                 {
                     GameObject.Find("HighScoreSubScreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
                 }
-                num = 1;
 
             }
             else if(item.name == "FRIENDS")
@@ -98,12 +93,8 @@ public class HighScoreScreenGUIItemManager : GUIItemsManager {
             }
             else if (item.name == "OVERALL")
             {
-                num = 1;
                 // Overall scores are shown by the host app's leaderboard.
                 ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Score, " ", null);
-            }
-            if (num == 1)
-            {
             }
           
         }

@@ -30,9 +30,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		{
 			// DisplayText holds three entries per mission, so mission n uses indexes 3n to 3n+2
 			// and the array needs 30 entries.
-			DisplayText[0].text = "1: Reach 500 meters.".ToString();
-			DisplayText[1].text = "2: Pass through 30 vehicles.".ToString();
-			DisplayText[2].text = "3: Collect money from  \n 10 vehicles.".ToString();
+			DisplayText[0].text = "1: Reach 500 meters.";
+			DisplayText[1].text = "2: Pass through 30 vehicles.";
+			DisplayText[2].text = "3: Collect money from  \n 10 vehicles.";
 		
 		}
 		else
@@ -42,9 +42,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 1)
 		{
-			DisplayText[3].text = "1: Reach 1000 metres in a \n   single ride.".ToString();
-			DisplayText[4].text = "2: Pass through 50 vehicles.".ToString();
-			DisplayText[5].text = "3: Collect money from 30 \n   vehicles.".ToString();
+			DisplayText[3].text = "1: Reach 1000 metres in a \n   single ride.";
+			DisplayText[4].text = "2: Pass through 50 vehicles.";
+			DisplayText[5].text = "3: Collect money from 30 \n   vehicles.";
 		}
 		else
 		{
@@ -53,9 +53,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 2)
 		{
-			DisplayText[6].text = "1: Reach 2000 metres.".ToString();
-			DisplayText[7].text = "2: Use the resurrect power.".ToString();
-			DisplayText[8].text = "3: Collect money from   25 \n  vehicles  in a single ride.".ToString();
+			DisplayText[6].text = "1: Reach 2000 metres.";
+			DisplayText[7].text = "2: Use the resurrect power.";
+			DisplayText[8].text = "3: Collect money from   25 \n  vehicles  in a single ride.";
 		}
 		else
 		{
@@ -64,9 +64,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 3)
 		{
-			DisplayText[9].text = "1: Score 5000 in a single ride.".ToString();
-			DisplayText[10].text = "2: Crash 10 times.".ToString();
-			DisplayText[11].text = "3: Collect money from a truck.".ToString();
+			DisplayText[9].text = "1: Score 5000 in a single ride.";
+			DisplayText[10].text = "2: Crash 10 times.";
+			DisplayText[11].text = "3: Collect money from a truck.";
 		}
 		else
 		{
@@ -75,9 +75,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 4)
 		{
-			DisplayText[12].text = "1: Pass through 40 vehicles \n in a single ride.".ToString();
-			DisplayText[13].text = "2: Cover a total distance of \n 5000 metres.".ToString();
-			DisplayText[14].text = "3: Use boost for 10 secs.".ToString();
+			DisplayText[12].text = "1: Pass through 40 vehicles \n in a single ride.";
+			DisplayText[13].text = "2: Cover a total distance of \n 5000 metres.";
+			DisplayText[14].text = "3: Use boost for 10 secs.";
 		}
 		else
 		{
@@ -86,9 +86,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 5)
 		{
-			DisplayText[15].text = "1: Get caught by a cop.".ToString();
-			DisplayText[16].text = "2: Collect  2000 coins.".ToString();
-			DisplayText[17].text = "3: Use a head start.".ToString();
+			DisplayText[15].text = "1: Get caught by a cop.";
+			DisplayText[16].text = "2: Collect  2000 coins.";
+			DisplayText[17].text = "3: Use a head start.";
 		}
 		else
 		{
@@ -97,9 +97,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 6)
 		{
-			DisplayText[18].text = "1: Evade pursuit from a cop.".ToString();
-			DisplayText[19].text = "2: Get crashed when using \n  boost.".ToString();
-			DisplayText[20].text = "3: Cross 20  vehicles  without \n  collecting coins.".ToString();
+			DisplayText[18].text = "1: Evade pursuit from a cop.";
+			DisplayText[19].text = "2: Get crashed when using \n  boost.";
+			DisplayText[20].text = "3: Cross 20  vehicles  without \n  collecting coins.";
 		}
 		else
 		{
@@ -108,9 +108,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 7)
 		{
-			DisplayText[21].text = "1: Crash between 1000   and  \n 1200 metres.".ToString();
-			DisplayText[22].text = "2:Collect total 10,0000 Score.".ToString();
-			DisplayText[23].text = "3: Cross 50  vehicles  without \n  collecting coins.".ToString();
+			DisplayText[21].text = "1: Crash between 1000   and  \n 1200 metres.";
+			DisplayText[22].text = "2:Collect total 10,0000 Score.";
+			DisplayText[23].text = "3: Cross 50  vehicles  without \n  collecting coins.";
 		}
 		else
 		{
@@ -119,9 +119,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 8)
 		{
-			DisplayText[24].text = "1: Get crashed by a truck.".ToString();
-			DisplayText[25].text = "2: Cover a total distance of \n 20,000 metres.".ToString();
-			DisplayText[26].text = "3: Resurrect twice in a single \n  ride.".ToString();
+			DisplayText[24].text = "1: Get crashed by a truck.";
+			DisplayText[25].text = "2: Cover a total distance of \n 20,000 metres.";
+			DisplayText[26].text = "3: Resurrect twice in a single \n  ride.";
 		}
 		else
 		{
@@ -130,9 +130,9 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 		
 		if(PlayerPrefs.GetInt("CurrentSelectedMission") >= 9)
 		{
-			DisplayText[27].text = "1: Score  10,0000 in a Single Ride.".ToString();
-			DisplayText[28].text = "2: Collect  10,000 coins.".ToString();
-			DisplayText[29].text = "3: Drive without trucks.".ToString();	
+			DisplayText[27].text = "1: Score  10,0000 in a Single Ride.";
+			DisplayText[28].text = "2: Collect  10,000 coins.";
+			DisplayText[29].text = "3: Drive without trucks.";	
 		}
 		else
 		{

@@ -49,7 +49,7 @@ public class PlayerControl : MonoBehaviour
 						mfAngle = 360 + mfAngle;
 				
 					miAngle = (int)mfAngle;
-					miAngle = (int) (miAngle/45);
+					miAngle = miAngle/45;
 					
 					switch(miAngle)
 					{

@@ -336,7 +336,7 @@ public class PlayerController : MonoBehaviour {
 	{
 		if (collision.collider.tag == "Dubblescore") {
 			// A power-up is picked up only when none is running; otherwise it stays in the scene.
-			if ((int)runningPowerup == (int)PowerUp.None) {
+			if (runningPowerup == PowerUp.None) {
 				Destroy(collision.gameObject);
 				CollectableEffect(0);
 				SoundManager.instance.CollectDoubbleScorePowerSound();
@@ -347,7 +347,7 @@ public class PlayerController : MonoBehaviour {
 			}
 		}
 		if (collision.collider.tag == "CoinPuller") {
-			if ((int)runningPowerup == (int)PowerUp.None) {
+			if (runningPowerup == PowerUp.None) {
 				Destroy(collision.gameObject);
 				CollectableEffect(2);
 				SoundManager.instance.CollecMagnetPowerPlaySound();
@@ -552,7 +552,7 @@ public class PlayerController : MonoBehaviour {
 				break;
 			}
 		}
-		else if ((int)runningPowerup != (int) PowerUp.None)
+		else if (runningPowerup != PowerUp.None)
 		{
 			runningPowerTimer = 0;
 			runningPowerup = PowerUp.None;

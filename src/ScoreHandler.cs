@@ -177,7 +177,7 @@ public class ScoreHandler : MonoBehaviour {
         // Stores only the longest single-ride distance, not a running sum.
         if (mfPlayerDistenceTravelled > PlayerPrefs.GetInt("DeviceTotalDistence"))
 		{
-            _DiviceTotalDistenceTravelled = (int)Mathf.FloorToInt(mfPlayerDistenceTravelled);
+            _DiviceTotalDistenceTravelled = Mathf.FloorToInt(mfPlayerDistenceTravelled);
             PlayerPrefs.SetInt("DeviceTotalDistence", _DiviceTotalDistenceTravelled);
 		}
 	}
