@@ -92,7 +92,7 @@ public class AIHandler : MonoBehaviour
 			{
 				if (Vector3.Distance(this.mtMytransform.position, this._player.transform.position) <= 13f && !this._IsOnceScore)
 				{
-					// Mission 5 adds 100 per car collected by the magnet, so three cars give 300.
+					// Mission 6 adds 100 per car collected by the magnet, so three cars give 300.
 					if (PlayerPrefs.GetInt("CurrentSelectedMission") == 5)
 					{
 						GamePlayHandler.instance.MagnetCoinCollection += 100;
